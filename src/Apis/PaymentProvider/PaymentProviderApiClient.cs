@@ -93,7 +93,7 @@ namespace UnityEngine.Purchasing.PaymentProviderService.Apis.PaymentProvider
             var statusCodeToTypeMap = new Dictionary<String, Type>()
             {
                 {"200", typeof(OrderResponse)},
-                {"400", typeof(InitiatePaymentProviderOrder400Response)},
+                {"400", typeof(InitiatePaymentProviderOrder400ResponseOneOf)},
                 {"401", typeof(BasicErrorResponse)},
                 {"403", typeof(BasicErrorResponse)},
                 {"404", typeof(BasicErrorResponse)},
@@ -197,7 +197,7 @@ namespace UnityEngine.Purchasing.PaymentProviderService.Apis.PaymentProvider
             var statusCodeToTypeMap = new Dictionary<String, Type>()
             {
                 {"200", typeof(Dictionary<String,Dictionary<String,StoreOverrideMatch>>)},
-                {"400", typeof(InitiatePaymentProviderOrder400Response)},
+                {"400", typeof(InitiatePaymentProviderOrder400ResponseOneOf)},
                 {"401", typeof(BasicErrorResponse)},
                 {"403", typeof(BasicErrorResponse)},
                 {"404", typeof(BasicErrorResponse)},
@@ -232,7 +232,7 @@ namespace UnityEngine.Purchasing.PaymentProviderService.Apis.PaymentProvider
             var statusCodeToTypeMap = new Dictionary<String, Type>()
             {
                 {"200", typeof(LinkOutSessionRegisterResponse)},
-                {"400", typeof(InitiatePaymentProviderOrder400Response)},
+                {"400", typeof(InitiatePaymentProviderOrder400ResponseOneOf)},
                 {"401", typeof(BasicErrorResponse)},
                 {"403", typeof(BasicErrorResponse)},
                 {"422", typeof(BasicErrorResponse)},

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.ComponentModel.DataAnnotations;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using UnityEngine.Scripting;
+using UnityEngine.Purchasing.PaymentProviderService.Http;
+
+namespace UnityEngine.Purchasing.PaymentProviderService.Models
+{
+    /// <summary>
+    /// A change to an order.
+    /// </summary>
+    [DataContract(Name = "update-order-request")]
+    [Preserve]
+    internal class UpdateOrderRequest 
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UpdateOrderRequest" /> class.
+        /// </summary>
+        /// <param name="status">the order&#39;s new status (required).</param>
+        [Preserve]
+        public UpdateOrderRequest(string status)
+        {
+            this.Status = status;
+        }
+        
+        /// <summary>
+        /// the order&#39;s new status
+        /// </summary>
+        /// <value>the order&#39;s new status</value>
+        [Preserve]
+        [DataMember(Name = "status", IsRequired = true, EmitDefaultValue = true)]
+        public string Status { get; private set; }
+        
+        
+        /// <summary>
+        /// Convert to raw string, for path or cookie params
+        /// This will be used when the property is being used as a path, cookie param etc, when it needs to be in a string format
+        /// </summary>
+        internal string SerializeAsPathParam()
+        {
+            var result_path = "";
+
+            if (Status != null)
+            {
+                result_path += $"status," + Status;
+            }
+
+            return result_path;
+        }
+
+        /// <summary>
+        /// Convert to dictionary, for query params
+        /// This will be used when needing to process this class as a query param
+        /// </summary>
+        internal Dictionary<string, string> GetAsQueryParam()
+        {
+            Dictionary<string, string> queryParams = new Dictionary<string, string>();
+            
+            if (Status != null)
+            {
+               var value = Status.ToString();
+               queryParams.Add("status", value);
+            }
+
+            return queryParams;
+        }
+    }
+}

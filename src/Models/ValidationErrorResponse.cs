@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.ComponentModel.DataAnnotations;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using UnityEngine.Scripting;
+using UnityEngine.Purchasing.PaymentProviderService.Http;
+
+namespace UnityEngine.Purchasing.PaymentProviderService.Models
+{
+    /// <summary>
+    /// A service error for a request that failed validation.
+    /// </summary>
+    [DataContract(Name = "validation-error-response")]
+    [Preserve]
+    internal class ValidationErrorResponse 
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ValidationErrorResponse" /> class.
+        /// </summary>
+        /// <param name="type">the kind of error (required).</param>
+        /// <param name="title">a short summary of the error (required).</param>
+        /// <param name="status">the HTTP status code (required).</param>
+        /// <param name="errors">the validation failures (required).</param>
+        /// <param name="detail">what went wrong.</param>
+        [Preserve]
+        public ValidationErrorResponse(string type, string title, int status, List<string> errors, string detail = default(string))
+        {
+            this.Type = type;
+            this.Title = title;
+            this.Status = status;
+            this.Detail = detail;
+            this.Errors = errors;
+        }
+        
+        /// <summary>
+        /// the kind of error
+        /// </summary>
+        /// <value>the kind of error</value>
+        [Preserve]
+        [DataMember(Name = "type", IsRequired = true, EmitDefaultValue = true)]
+        public string Type { get; private set; }
+        
+        /// <summary>
+        /// a short summary of the error
+        /// </summary>
+        /// <value>a short summary of the error</value>
+        [Preserve]
+        [DataMember(Name = "title", IsRequired = true, EmitDefaultValue = true)]
+        public string Title { get; private set; }
+        
+        /// <summary>
+        /// the HTTP status code
+        /// </summary>
+        /// <value>the HTTP status code</value>
+        [Preserve]
+        [DataMember(Name = "status", IsRequired = true, EmitDefaultValue = true)]
+        public int Status { get; private set; }
+        
+        /// <summary>
+        /// what went wrong
+        /// </summary>
+        /// <value>what went wrong</value>
+        [Preserve]
+        [DataMember(Name = "detail", EmitDefaultValue = false)]
+        public string Detail { get; private set; }
+        
+        /// <summary>
+        /// the validation failures
+        /// </summary>
+        /// <value>the validation failures</value>
+        [Preserve]
+        [DataMember(Name = "errors", IsRequired = true, EmitDefaultValue = true)]
+        public List<string> Errors { get; private set; }
+        
+        
+        /// <summary>
+        /// Convert to raw string, for path or cookie params
+        /// This will be used when the property is being used as a path, cookie param etc, when it needs to be in a string format
+        /// </summary>
+        internal string SerializeAsPathParam()
+        {
+            var result_path = "";
+
+            if (Type != null)
+            {
+                result_path += $"type," + Type + ",";
+            }
+
+            if (Title != null)
+            {
+                result_path += $"title," + Title + ",";
+            }
+
+            {
+                result_path += $"status," + Status.ToString() + ",";
+            }
+
+            if (Detail != null)
+            {
+                result_path += $"detail," + Detail + ",";
+            }
+
+            if (Errors != null)
+            {
+                result_path += $"errors," + Errors.ToString();
+            }
+
+            return result_path;
+        }
+
+        /// <summary>
+        /// Convert to dictionary, for query params
+        /// This will be used when needing to process this class as a query param
+        /// </summary>
+        internal Dictionary<string, string> GetAsQueryParam()
+        {
+            Dictionary<string, string> queryParams = new Dictionary<string, string>();
+            
+            if (Type != null)
+            {
+               var value = Type.ToString();
+               queryParams.Add("type", value);
+            }
+
+            if (Title != null)
+            {
+               var value = Title.ToString();
+               queryParams.Add("title", value);
+            }
+
+            {
+               var value = Status.ToString();
+               queryParams.Add("status", value);
+            }
+
+            if (Detail != null)
+            {
+               var value = Detail.ToString();
+               queryParams.Add("detail", value);
+            }
+
+            if (Errors != null)
+            {
+               var value = Errors.ToString();
+               queryParams.Add("errors", value);
+            }
+
+            return queryParams;
+        }
+    }
+}
