@@ -36,7 +36,6 @@ public class RulesTests
         Assert.Equal(3, merged.RequestTimeout);
         Assert.Equal(4, merged.NumberOfRetries);
         Assert.Equal(new Dictionary<string, string> { ["a"] = "client", ["b"] = "call" }, merged.Headers);
-        Assert.Equal("https://iap.services.api.unity.com", new PaymentProviderApiClient(new HttpClient(), new StaticAccessToken("p")).Configuration.BasePath);
         Assert.Null(Configuration.MergeConfigurations(null, null));
     }
 

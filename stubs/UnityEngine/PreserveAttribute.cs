@@ -6,7 +6,7 @@ namespace UnityEngine.Scripting
     /// <summary>
     /// Marks code that the engine's build stripping must keep. It has no effect outside the engine.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Enum)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Enum)]
     public class PreserveAttribute : Attribute
     {
     }
