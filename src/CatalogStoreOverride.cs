@@ -3,7 +3,7 @@ namespace UnityEngine.Purchasing.PaymentProviderService
     using System;
 
     /// <summary>
-    /// A product's identifier in one store. Fields are public and lower-case so Unity's serializer
+    /// A product's identifier in one store. Fields are public and lower-case so the engine's serializer
     /// can read and write them by name.
     /// </summary>
     [Serializable]

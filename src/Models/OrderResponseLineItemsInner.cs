@@ -41,50 +41,5 @@ namespace UnityEngine.Purchasing.PaymentProviderService.Models
         [Preserve]
         [DataMember(Name = "catalogListingId", EmitDefaultValue = false)]
         public string CatalogListingId { get; private set; }
-        
-        
-        /// <summary>
-        /// Convert to raw string, for path or cookie params
-        /// This will be used when the property is being used as a path, cookie param etc, when it needs to be in a string format
-        /// </summary>
-        internal string SerializeAsPathParam()
-        {
-            var result_path = "";
-
-            if (Sku != null)
-            {
-                result_path += $"sku," + Sku + ",";
-            }
-
-            if (CatalogListingId != null)
-            {
-                result_path += $"catalogListingId," + CatalogListingId;
-            }
-
-            return result_path;
-        }
-
-        /// <summary>
-        /// Convert to dictionary, for query params
-        /// This will be used when needing to process this class as a query param
-        /// </summary>
-        internal Dictionary<string, string> GetAsQueryParam()
-        {
-            Dictionary<string, string> queryParams = new Dictionary<string, string>();
-            
-            if (Sku != null)
-            {
-               var value = Sku.ToString();
-               queryParams.Add("sku", value);
-            }
-
-            if (CatalogListingId != null)
-            {
-               var value = CatalogListingId.ToString();
-               queryParams.Add("catalogListingId", value);
-            }
-
-            return queryParams;
-        }
     }
 }
