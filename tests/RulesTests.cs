@@ -37,6 +37,8 @@ public class RulesTests
         Assert.Equal(4, merged.NumberOfRetries);
         Assert.Equal(new Dictionary<string, string> { ["a"] = "client", ["b"] = "call" }, merged.Headers);
         Assert.Null(Configuration.MergeConfigurations(null, null));
+        Assert.Equal("call", Assert.Single(Configuration.MergeConfigurations(new Configuration(null, null, null, new Dictionary<string, string> { ["Accept"] = "call" }),
+            new Configuration(null, null, null, new Dictionary<string, string> { ["accept"] = "client" })).Headers).Value);
     }
 
     [Fact]
@@ -59,6 +61,10 @@ public class RulesTests
         Assert.Equal("edit", patchHeaders["Unity-Client-Mode"]);
         Assert.Equal("application/json", patchHeaders["Content-Type"]);
         Assert.Equal("text/plain", patchHeaders["Accept"]);
+
+        var overridden = get.ConstructHeaders(new StaticAccessToken("token"),
+            new Configuration(null, null, null, new Dictionary<string, string> { ["Authorization"] = "Bearer other" }));
+        Assert.Equal("Bearer other", Assert.Single(overridden, header => header.Key.ToLowerInvariant() == "authorization").Value);
     }
 
     [Fact]

@@ -39,7 +39,7 @@ namespace UnityEngine.Purchasing.PaymentProviderService.Http
                 return first ?? second;
             }
 
-            var headers = new Dictionary<String, String>();
+            var headers = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
             foreach (var source in new[] { second.Headers, first.Headers })
             {
                 if (source == null)

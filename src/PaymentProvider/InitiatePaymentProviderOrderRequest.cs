@@ -76,7 +76,7 @@ namespace UnityEngine.Purchasing.PaymentProviderService.PaymentProvider
         /// </remarks>
         public Dictionary<String, String> ConstructHeaders(IAccessToken accessToken, Configuration operationConfiguration = null)
         {
-            var requestHeaders = new Dictionary<String, String>();
+            var requestHeaders = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
             
             if (!String.IsNullOrEmpty(accessToken.AccessToken))
             {

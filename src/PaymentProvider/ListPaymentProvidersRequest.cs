@@ -73,7 +73,7 @@ namespace UnityEngine.Purchasing.PaymentProviderService.PaymentProvider
         /// </remarks>
         public Dictionary<String, String> ConstructHeaders(IAccessToken accessToken, Configuration operationConfiguration = null)
         {
-            var requestHeaders = new Dictionary<String, String>();
+            var requestHeaders = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
             
             // An empty or null token omits the authorization header rather than sending "Bearer "
             // alone; accessToken itself must not be null.

@@ -100,7 +100,7 @@ namespace UnityEngine.Purchasing.PaymentProviderService.PaymentProvider
         /// </remarks>
         public Dictionary<String, String> ConstructHeaders(IAccessToken accessToken, Configuration operationConfiguration = null)
         {
-            var requestHeaders = new Dictionary<String, String>();
+            var requestHeaders = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
             
             // Without a non-empty token the request goes out with no authorization header.
             if (!String.IsNullOrEmpty(accessToken.AccessToken))
