@@ -25,14 +25,17 @@ async Task<T> Call<T>(string name, Func<Task<Response<T>>> operation)
     catch (HttpException e)
     {
         var error = e.ActualError is IOneOf oneOf ? oneOf.Value : e.ActualError;
-        Console.WriteLine(name + ": " + e.Response.StatusCode + " " + error?.GetType().Name + " " + IsolatedJsonConvert.SerializeObject(error));
+        Console.WriteLine(name + ": " + e.Response.StatusCode + " " + (error == null ? e.Message : error.GetType().Name + " " + IsolatedJsonConvert.SerializeObject(error)));
         return default;
     }
 }
 
 var providers = await Call("list payment providers", () => client.ListPaymentProvidersAsync(new Requests.ListPaymentProvidersRequest(projectId, environmentId)));
+// The later calls use these replies: a failure of either ends the example.
+if (providers == null) return;
 var orderRequest = new OrderRequest(new Player(playerId), "USD", skus: new List<string> { "gems_100" }, paymentProvider: providers.PaymentProviders[0]);
 var order = await Call("create an order", () => client.InitiatePaymentProviderOrderAsync(new Requests.InitiatePaymentProviderOrderRequest(projectId, environmentId, orderRequest)));
+if (order == null) return;
 await Call("get the order", () => client.GetOrderAsync(new Requests.GetOrderRequest(projectId, environmentId, order.Id.ToString())));
 await Call("update the order", () => client.UpdateOrderAsync(new Requests.UpdateOrderRequest(projectId, environmentId, order.Id.ToString(), new UpdateOrderRequest("fulfilled"))));
 await Call("list entitled orders", () => client.ListEntitledAsync(new Requests.ListEntitledRequest(projectId, environmentId)));
